@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The train. GameController holds it to reach the train's other components.
+/// </summary>
+public class PlayerController : MonoBehaviour
+{
+}

@@ -1,0 +1,132 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameplayTests : GameTest
+{
+	static LevelsUIManager UI => LevelsUIManager.instance;
+	static LevelsController Levels => GameController.instance.m_levelController;
+	static AudioSource Effects => SoundManager.instance.EffectsSource;
+	static bool Shows (ScreenName screen) => UI.getScreenObject (screen).activeSelf;
+	static GameObject TaskObject (int task) => Levels.m_level.m_TaskObjects [task];
+
+	static void CompleteLevel ()
+	{
+		for (int i = 0; i < 3; i++)
+			Levels.ChangeTask ();
+	}
+
+	[Fact]
+	public void LevelCompleteUnlocksRewardsAndSavesStars ()
+	{
+		Play (1);
+		Frames (1, 30);
+		CompleteLevel ();
+		Assert.Equal (2, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.True (Shows (ScreenName.LevelCompleteScreen));
+		Assert.False (Shows (ScreenName.RateUsScreen));
+		Assert.Equal (3, PlayerPrefs.GetInt ("Stars1"));
+		Assert.True (GameController.instance.GetComponentInChildren<StarController> ().Stars [2].activeSelf);
+		Assert.Equal (5000, PlayerPrefs.GetInt ("PlayerCash"));
+		Assert.Equal ("LevelComplete", Effects.clip.name);
+		Assert.Equal ("0 : 30", UI.getScreenObject (ScreenName.LevelCompleteScreen).GetComponentInChildren<Text> ().text);
+		string timeLeft = UI._timerScript.TimeLeftText.text;
+		Frames (1, 5);
+		Assert.Equal (timeLeft, UI._timerScript.TimeLeftText.text);
+
+		Play (3);
+		Frames (1, 80);
+		CompleteLevel ();
+		Assert.True (Shows (ScreenName.RateUsScreen));
+		var stars = GameController.instance.GetComponentInChildren<StarController> ().Stars;
+		Assert.True (stars [1].activeSelf);
+		Assert.False (stars [2].activeSelf);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Stars3"));
+
+		PlayerPrefs.SetInt ("LevelsUnlocked", 12);
+		Play (12);
+		CompleteLevel ();
+		Assert.True (Shows (ScreenName.LastLevelCompleteScreen));
+		Assert.False (Shows (ScreenName.LevelCompleteScreen));
+		Assert.Equal (12, PlayerPrefs.GetInt ("LevelsUnlocked"));
+	}
+
+	[Fact]
+	public void TimesUpOffersMoreTime ()
+	{
+		Play (1);
+		Frames (1, 60);
+		Assert.Equal ("1 : 00", UI._timerScript.TimeLeftText.text);
+		Frames (1, 60);
+		Assert.True (UI._timerScript.TimesUp);
+		Assert.Equal (1, Time.timeScale);
+		Frames (1, 0.5f);
+		Assert.Equal (0, Time.timeScale);
+		Assert.True (Shows (ScreenName.TimeRewardedVideoScreen));
+
+		UI.GetReward ();
+		Assert.Equal (1, Time.timeScale);
+		Frames (1, 0.5f);
+		Assert.Equal ("1 : 14", UI._timerScript.TimeLeftText.text);
+
+		Frames (2, 75);
+		Assert.True (Shows (ScreenName.TimeRewardedVideoScreen));
+		UI.DismissRewardedVideoScreen ();
+		Assert.Equal (1, Time.timeScale);
+		Assert.True (Shows (ScreenName.TimesUpScreen));
+		Assert.False (Shows (ScreenName.TimeRewardedVideoScreen));
+	}
+
+	[Fact]
+	public void RestartMenuAndNextLevelLoadTheirScenes ()
+	{
+		Play (1);
+		var levels = Levels;
+		UI.Pause ();
+		UI.Restart ();
+		Assert.Equal (1, Time.timeScale);
+		Frames (2);
+		Assert.Equal (4, Scene);
+		Assert.NotSame (levels, Levels);
+
+		UI.GotoNextLevel ();
+		Frames (1);
+		Assert.Equal (3, Scene);
+		Frames (2);
+		Assert.Equal (4, Scene);
+		Assert.Equal (2, Levels.currentLevel);
+		Assert.True (Levels.transform.GetChild (1).gameObject.activeSelf);
+
+		UI.Pause ();
+		UI.GotoMainMenu ();
+		Assert.Equal (1, Time.timeScale);
+		Frames (1);
+		Assert.Equal (0, Scene);
+	}
+
+	[Fact]
+	public void DoorsOpenAndCloseAndSwapTheButtons ()
+	{
+		Play (1);
+		var doors = GameController.instance.m_playerController.GetComponent<TrainInputController> ().DoorsAnimator;
+		UI.OpenTrainDoor ();
+		Assert.True (doors.GetBool ("OpenDoors"));
+		Assert.False (UI.OpenDoorButton.activeSelf);
+		Assert.True (UI.CloseDoorButton.activeSelf);
+		UI.CloseTrainDoor ();
+		Assert.False (doors.GetBool ("OpenDoors"));
+		Assert.True (UI.OpenDoorButton.activeSelf);
+		Assert.False (UI.CloseDoorButton.activeSelf);
+	}
+
+	[Fact]
+	public void ChangeCameraMovesToTheNextView ()
+	{
+		Play (1);
+		var camera = GameController.instance.m_VehicleCameraController;
+		UI.ChangeCamera ();
+		Assert.Equal (camera.views [2].position, camera.transform.position);
+		UI.ChangeCamera ();
+		Assert.Equal (camera.views [0].position, camera.transform.position);
+	}
+}
