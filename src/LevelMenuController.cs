@@ -114,12 +114,12 @@ public class LevelMenuController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 125 seconds shows as "2 : 5", because seconds are not zero-padded.
+	/// 125 seconds shows as "2 : 05": seconds always take two digits.
 	/// </summary>
 	public void SetTime (Text timeText, int _time)
 	{
 		int seconds = _time % 60;
-		timeText.text = (_time / 60).ToString () + " : " + seconds.ToString ();
+		timeText.text = (_time / 60).ToString () + " : " + seconds.ToString ("00");
 	}
 
 	public void SelectLevel (int levelNo)

@@ -334,12 +334,11 @@ public class LevelsUIManager : MonoBehaviour
 
     public void WatchVideo()
     {
-      
- 
+        NoRewardForUser();
     }
     public void WatchHealthVideo()
     {
-      
+        NoHealthRewardForUser();
     }
     public void ShowTimeRewardedVideoScreen()
     {

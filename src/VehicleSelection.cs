@@ -150,11 +150,13 @@ public class VehicleSelection : MonoBehaviour
         }
         else if (name == "videoCash")
         {
+            NoCashRewardForUser();
         }
 
         else if (name == "videoVehicle")
         {
             Debug.Log("Excuse");
+            NoVehicleRewardForUser();
         }
         else if (name == "unlockAll")
         {

@@ -71,6 +71,9 @@ public class GameplayTests : GameTest
 
 		Frames (2, 75);
 		Assert.True (Shows (ScreenName.TimeRewardedVideoScreen));
+		UI.WatchVideo ();
+		Assert.True (Shows (ScreenName.TimesUpScreen));
+		Assert.Equal ("LevelFail", Effects.clip.name);
 		UI.DismissRewardedVideoScreen ();
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (Shows (ScreenName.TimesUpScreen));
@@ -128,5 +131,29 @@ public class GameplayTests : GameTest
 		Assert.Equal (camera.views [2].position, camera.transform.position);
 		UI.ChangeCamera ();
 		Assert.Equal (camera.views [0].position, camera.transform.position);
+	}
+
+	[Fact]
+	public void HealthOfferAfterASecond ()
+	{
+		Play (1);
+		UI.ShowHealthRewardedVideoScreen ();
+		Frames (1, 0.5f);
+		Assert.False (Shows (ScreenName.BulletRewardedVideoScreen));
+		Frames (1, 0.5f);
+		Assert.True (Shows (ScreenName.BulletRewardedVideoScreen));
+		Assert.Equal (0, Time.timeScale);
+		UI.WatchHealthVideo ();
+		Assert.True (Shows (ScreenName.GameOverScreen));
+		Assert.Equal ("LevelFail", Effects.clip.name);
+		UI.DismissHealthRewardedVideoScreen ();
+		Assert.Equal (1, Time.timeScale);
+		Assert.True (Shows (ScreenName.TimesUpScreen));
+
+		UI.ShowHealthRewardedVideoScreen ();
+		Frames (1, 1);
+		Assert.Equal (0, Time.timeScale);
+		UI.GetHealthReward ();
+		Assert.Equal (1, Time.timeScale);
 	}
 }

@@ -33,4 +33,27 @@ public class GarageTests : GameTest
 		Assert.Same (sceneController, SceneController.instance);
 		Assert.Same (sceneController, Get<SceneController> ());
 	}
+
+	[Fact]
+	public void VideoButtonsShowNoVideoAndRewardsWorkWhenCalled ()
+	{
+		var garage = Garage (2500);
+		garage.btnEvents ("videoCash");
+		Assert.True (garage.VideoNotAvailableScreen.activeSelf);
+		garage.CloseVideoNotAvailableScreen ();
+		garage.btnEvents ("videoVehicle");
+		Assert.True (garage.VideoNotAvailableScreen.activeSelf);
+		garage.CloseVideoNotAvailableScreen ();
+		Assert.False (garage.VideoNotAvailableScreen.activeSelf);
+
+		garage.GetCashReward ();
+		Assert.Equal ("3000", garage.your_cash.text);
+		garage.vehicleBtnAction (1);
+		garage.GetVehicleReward ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("Vehicle1"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("PlayerCash"));
+		garage.NotEnoughCashScreen.SetActive (true);
+		garage.CloseNotEnoughCashScreen ();
+		Assert.False (garage.NotEnoughCashScreen.activeSelf);
+	}
 }

@@ -37,4 +37,13 @@ public class LevelSelectionTests : GameTest
 		Assert.Equal (4, Scene);
 		Assert.NotNull (Get<LevelsController> ());
 	}
+
+	[Fact]
+	public void SetTimeWritesTwoDigitSeconds ()
+	{
+		var menu = LevelMenu ();
+		var text = new GameObject ("Time").AddComponent<Text> ();
+		menu.SetTime (text, 125);
+		Assert.Equal ("2 : 05", text.text);
+	}
 }
