@@ -17,6 +17,41 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void LevelStartTurnsOnItsEnvironmentLevelAndFirstTask ()
+	{
+		Play (2);
+		var game = GameController.instance;
+		Assert.Equal (new[] { false, true, false }, System.Array.ConvertAll (game.GameEnvironments, e => e.activeSelf));
+		Assert.Same (game.GameSkyboxes [1], RenderSettings.skybox);
+		Assert.False (SoundManager.instance.TrafficAmbiance.mute);
+		Assert.True (Levels.transform.GetChild (1).gameObject.activeSelf);
+		Assert.False (Levels.transform.GetChild (0).gameObject.activeSelf);
+		Assert.Equal (new[] { Task.DrivingTask, Task.PickingTask, Task.none, Task.DroppingTask, Task.none }, Levels.m_level.m_Tasks);
+		Assert.True (TaskObject (0).activeSelf);
+		Assert.False (TaskObject (1).activeSelf);
+		Assert.Equal (1, game.m_VehicleCameraController.currentView);
+
+		Play (3);
+		Assert.True (GameController.instance.GameEnvironments [2].activeSelf);
+		Assert.True (SoundManager.instance.TrafficAmbiance.mute);
+	}
+
+	[Fact]
+	public void ChangeTaskStepsOverThePassenger ()
+	{
+		Play (1);
+		Levels.ChangeTask ();
+		Assert.False (TaskObject (0).activeSelf);
+		Assert.True (TaskObject (1).activeSelf);
+		Assert.Equal ("Achievement", Effects.clip.name);
+		Levels.ChangeTask ();
+		Assert.False (TaskObject (1).activeSelf);
+		Assert.False (TaskObject (2).activeSelf);
+		Assert.True (TaskObject (3).activeSelf);
+		Assert.Equal (3, Levels.m_level.currentTaskNo);
+	}
+
+	[Fact]
 	public void LevelCompleteUnlocksRewardsAndSavesStars ()
 	{
 		Play (1);
@@ -81,6 +116,20 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void PauseAndResume ()
+	{
+		Play (1);
+		UI.Pause ();
+		Assert.Equal (0, AudioListener.volume);
+		Assert.Equal (0, Time.timeScale);
+		Assert.True (Shows (ScreenName.PauseScreen));
+		UI.Resume ();
+		Assert.Equal (1, AudioListener.volume);
+		Assert.Equal (1, Time.timeScale);
+		Assert.False (Shows (ScreenName.PauseScreen));
+	}
+
+	[Fact]
 	public void RestartMenuAndNextLevelLoadTheirScenes ()
 	{
 		Play (1);
@@ -105,6 +154,47 @@ public class GameplayTests : GameTest
 		Assert.Equal (1, Time.timeScale);
 		Frames (1);
 		Assert.Equal (0, Scene);
+	}
+
+	[Fact]
+	public void RateUsPromptShowsOverTheScreens ()
+	{
+		Play (1);
+		UI.LockScreens (ScreenName.PauseScreen, true);
+		UI.RateUsScreen ();
+		Assert.Equal (0, Time.timeScale);
+		Assert.True (Shows (ScreenName.RateUsScreen));
+		Assert.True (Shows (ScreenName.PauseScreen));
+		UI.RateUsLikeIt ();
+		Assert.False (Shows (ScreenName.RateUsScreen));
+		Assert.Equal (1, PlayerPrefs.GetInt ("RateUs"));
+		UI.RateUsScreen ();
+		UI.RateUsDismiss ();
+		Assert.False (Shows (ScreenName.RateUsScreen));
+	}
+
+	[Fact]
+	public void HealthOfferAfterASecond ()
+	{
+		Play (1);
+		UI.ShowHealthRewardedVideoScreen ();
+		Frames (1, 0.5f);
+		Assert.False (Shows (ScreenName.BulletRewardedVideoScreen));
+		Frames (1, 0.5f);
+		Assert.True (Shows (ScreenName.BulletRewardedVideoScreen));
+		Assert.Equal (0, Time.timeScale);
+		UI.WatchHealthVideo ();
+		Assert.True (Shows (ScreenName.GameOverScreen));
+		Assert.Equal ("LevelFail", Effects.clip.name);
+		UI.DismissHealthRewardedVideoScreen ();
+		Assert.Equal (1, Time.timeScale);
+		Assert.True (Shows (ScreenName.TimesUpScreen));
+
+		UI.ShowHealthRewardedVideoScreen ();
+		Frames (1, 1);
+		Assert.Equal (0, Time.timeScale);
+		UI.GetHealthReward ();
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -134,26 +224,57 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void HealthOfferAfterASecond ()
+	public void TurnAheadShowsItsArrow ()
 	{
 		Play (1);
-		UI.ShowHealthRewardedVideoScreen ();
-		Frames (1, 0.5f);
-		Assert.False (Shows (ScreenName.BulletRewardedVideoScreen));
-		Frames (1, 0.5f);
-		Assert.True (Shows (ScreenName.BulletRewardedVideoScreen));
-		Assert.Equal (0, Time.timeScale);
-		UI.WatchHealthVideo ();
-		Assert.True (Shows (ScreenName.GameOverScreen));
-		Assert.Equal ("LevelFail", Effects.clip.name);
-		UI.DismissHealthRewardedVideoScreen ();
-		Assert.Equal (1, Time.timeScale);
-		Assert.True (Shows (ScreenName.TimesUpScreen));
+		UI.ShowTurnAheadUI (true);
+		Assert.True (UI.TurnAheadUI.activeSelf);
+		Assert.True (UI.LeftTurnImage.activeSelf);
+		Assert.False (UI.RightTurnImage.activeSelf);
+		UI.ShowTurnAheadUI (false);
+		Assert.False (UI.LeftTurnImage.activeSelf);
+		Assert.True (UI.RightTurnImage.activeSelf);
+		UI.HideTurnAheadUI ();
+		Assert.False (UI.TurnAheadUI.activeSelf);
+	}
 
-		UI.ShowHealthRewardedVideoScreen ();
-		Frames (1, 1);
-		Assert.Equal (0, Time.timeScale);
-		UI.GetHealthReward ();
-		Assert.Equal (1, Time.timeScale);
+	[Fact]
+	public void SetGameOverTextWritesIt ()
+	{
+		Play (1);
+		UI.SetGameOverText ("Crashed");
+		Assert.Equal ("Crashed", UI.GameOverText.GetComponent<Text> ().text);
+	}
+
+	[Fact]
+	public void NewestControllersWinAndKeptOnesSurviveLoads ()
+	{
+		Play (2);
+		var game = GameController.instance;
+		var ui = UI;
+		game.ShouldDestroyOnLoad = false;
+		ui.ShouldDestroyOnLoad = false;
+		ui.GotoMainMenu ();
+		Frames (2);
+		Assert.NotNull (GameController.instance);
+		Assert.NotNull (LevelsUIManager.instance);
+		Open (4);
+		Assert.True (game == null);
+		Assert.True (ui == null);
+		Assert.NotNull (GameController.instance);
+		Assert.NotNull (LevelsUIManager.instance);
+
+		GameController.instance.envNumber = 0;
+		Assert.Same (GameController.instance.GameEnvironments [1], GameController.instance.currentEnvironment);
+		Assert.Equal (2, GameController.instance.envNumber);
+	}
+
+	[Fact]
+	public void WaterScrollsWithTime ()
+	{
+		Play (1);
+		Frames (1, 2);
+		var water = Get<WaterMovement> ();
+		Assert.Equal (Time.time * water.scrollSpeed, water.rend.material.GetTextureOffset ("_MainTex").y);
 	}
 }

@@ -16,6 +16,59 @@ public class LevelSelectionTests : GameTest
 	const int Selected = 1, Lock = 2, RewardedVideo = 3;
 
 	[Fact]
+	public void StartUnlocksAndSelectsTheHighestLevel ()
+	{
+		var menu = LevelMenu ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.True (Shows (menu, 1, Selected));
+		Assert.False (Shows (menu, 2, Lock));
+		Assert.True (Shows (menu, 2, RewardedVideo));
+		Assert.True (Shows (menu, 3, Lock));
+
+		PlayerPrefs.SetInt ("LevelsUnlocked", 3);
+		menu = LevelMenu ();
+		Assert.False (Shows (menu, 1, Selected));
+		Assert.True (Shows (menu, 3, Selected));
+		Assert.False (Shows (menu, 3, Lock));
+		Assert.True (Shows (menu, 4, RewardedVideo));
+		Assert.Equal (-900, menu.Content.transform.localPosition.x);
+		Assert.Equal (3, SceneController.instance.currentLevel);
+	}
+
+	[Fact]
+	public void SelectLevelPicksTheLevelThatLoads ()
+	{
+		PlayerPrefs.SetInt ("LevelsUnlocked", 3);
+		var menu = LevelMenu ();
+		menu.SelectLevel (2);
+		Assert.True (Shows (menu, 2, Selected));
+		Assert.False (Shows (menu, 3, Selected));
+		Assert.Equal (2, SceneController.instance.currentLevel);
+		Assert.True (menu.SelectLevelButton.activeSelf);
+		menu.SelectLevel (5);
+		Assert.False (menu.SelectLevelButton.activeSelf);
+	}
+
+	[Fact]
+	public void WatchVideoShowsNoVideoAndRewardsUnlockUpToTwelve ()
+	{
+		var menu = LevelMenu ();
+		menu.WatchVideo ();
+		Assert.True (menu.VideoNotAvailableScreen.activeSelf);
+		menu.CloseVideoNotAvailableScreen ();
+		Assert.False (menu.VideoNotAvailableScreen.activeSelf);
+		menu.GetReward ();
+		menu.HeyzapAndroidOnRewardedVideoComplete ();
+		Assert.Equal (3, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.True (Shows (menu, 3, Selected));
+
+		PlayerPrefs.SetInt ("LevelsUnlocked", 12);
+		menu = LevelMenu ();
+		menu.GetReward ();
+		Assert.Equal (12, PlayerPrefs.GetInt ("LevelsUnlocked"));
+	}
+
+	[Fact]
 	public void NextGoesToLoadingAndPreviousToTheMenu ()
 	{
 		LevelMenu ().NextScene ();
@@ -24,6 +77,15 @@ public class LevelSelectionTests : GameTest
 		LevelMenu ().PreviousScene ();
 		Frames (1);
 		Assert.Equal (0, Scene);
+	}
+
+	[Fact]
+	public void SetTimeWritesTwoDigitSeconds ()
+	{
+		var menu = LevelMenu ();
+		var text = new GameObject ("Time").AddComponent<Text> ();
+		menu.SetTime (text, 125);
+		Assert.Equal ("2 : 05", text.text);
 	}
 
 	[Fact]
@@ -36,14 +98,5 @@ public class LevelSelectionTests : GameTest
 		Frames (2);
 		Assert.Equal (4, Scene);
 		Assert.NotNull (Get<LevelsController> ());
-	}
-
-	[Fact]
-	public void SetTimeWritesTwoDigitSeconds ()
-	{
-		var menu = LevelMenu ();
-		var text = new GameObject ("Time").AddComponent<Text> ();
-		menu.SetTime (text, 125);
-		Assert.Equal ("2 : 05", text.text);
 	}
 }
