@@ -313,7 +313,7 @@ public class LevelsUIManager : MonoBehaviour
     public void DismissHealthRewardedVideoScreen()
     {
         Resume();
-        instance.LockScreens(ScreenName.TimesUpScreen, true);
+        instance.LockScreens(ScreenName.GameOverScreen, true);
     }
     public void ShowTimeRewardedScreen()
     {

@@ -186,15 +186,15 @@ public class GameplayTests : GameTest
 		UI.WatchHealthVideo ();
 		Assert.True (Shows (ScreenName.GameOverScreen));
 		Assert.Equal ("LevelFail", Effects.clip.name);
-		UI.DismissHealthRewardedVideoScreen ();
+		UI.GetHealthReward ();
 		Assert.Equal (1, Time.timeScale);
-		Assert.True (Shows (ScreenName.TimesUpScreen));
 
 		UI.ShowHealthRewardedVideoScreen ();
 		Frames (1, 1);
+		UI.DismissHealthRewardedVideoScreen ();
+		Assert.True (Shows (ScreenName.GameOverScreen));
+		Assert.False (Shows (ScreenName.BulletRewardedVideoScreen));
 		Assert.Equal (0, Time.timeScale);
-		UI.GetHealthReward ();
-		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
